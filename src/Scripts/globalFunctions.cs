@@ -39,7 +39,7 @@ public class globalFunctions : MonoBehaviour
 
     public static void pauseGame()
     {
-        canvas = GameObject.Find("PauseCanvas").GetComponent<Canvas>();
+        canvas = (GameObject.Find("PauseCanvas") ?? GameObject.Find("PauseCanvasOne")).GetComponent<Canvas>();
         canvas.enabled = true;
         Time.timeScale = 0;
         AudioListener.volume = 0;
