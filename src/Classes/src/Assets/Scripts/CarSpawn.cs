@@ -212,7 +212,7 @@ public class CarSpawn : MonoBehaviour{
 				}else{
 				randomspeed3 = UnityEngine.Random.Range(0.01f,0.02f);
 				}
-			}else if(s>2000 && s <4000){
+			}else if(s>=2000 && s <4000){
 				if(t == trafic){
 				randomspeed = UnityEngine.Random.Range(0.03f,0.04f);
 				}else if(t == trafic2){
