@@ -135,8 +135,7 @@ public class GameTests
         Assert.True(Play.Player.GetComponent<Renderer>().enabled);
 
         Play.Until(() => van1.position.y > 0);
-        Play.SteerTo(van1.position.x);
-        Play.Until(() => EngineHost.level == "GameOver", 600);
+        Play.CrashIntoAVan();
     }
 
     [Fact]
@@ -144,31 +143,35 @@ public class GameTests
     {
         Play.Start();
         Play.Race("playClassic");
-        Assert.Contains("time 0 volume 0\ncanvases: PauseCanvas, BtnCtrlCanvas\n", Play.Run("click pauseButton"));
-        Assert.Contains("canvases: SettingsCanvas, BtnCtrlCanvas\n", Play.Run("click settingsButton"));
-        Play.Run("click audioButton");
-        Assert.Contains("canvases: PauseCanvas, BtnCtrlCanvas\n", Play.Run("click backButton"));
-        Assert.Contains("time 1 volume 0\ncanvases: Canvas, BtnCtrlCanvas\n", Play.Run("click resumeButton"));
-        Assert.Contains("time 0 volume 0\ncanvases: Canvas, PauseCanvas, BtnCtrlCanvas\n", Play.Run("hold Escape 1"));
-        Play.Run("click settingsButton", "click audioButton");
-        Assert.Contains("canvases: Canvas, PauseCanvas\n", Play.Run("click controlButton"));
+        Play.Expect(
+            ("click pauseButton", "time 0 volume 0\ncanvases: PauseCanvas, BtnCtrlCanvas\n"),
+            ("click settingsButton", "canvases: SettingsCanvas, BtnCtrlCanvas\n"),
+            ("click audioButton", "volume 0"),
+            ("click backButton", "canvases: PauseCanvas, BtnCtrlCanvas\n"),
+            ("click resumeButton", "time 1 volume 0\ncanvases: Canvas, BtnCtrlCanvas\n"),
+            ("hold Escape 1", "time 0 volume 0\ncanvases: Canvas, PauseCanvas, BtnCtrlCanvas\n"),
+            ("click settingsButton", "canvases: Canvas, SettingsCanvas, BtnCtrlCanvas\n"),
+            ("click audioButton", "volume 1"),
+            ("click controlButton", "canvases: Canvas, PauseCanvas\n"),
+            ("click resumeButton", "time 1 volume 1"),
+            ("click adrenaline", "time 0.5"));
         Assert.Equal("accelerator", PlayerPrefs.GetString("control"));
-        Assert.Contains("time 1 volume 1", Play.Run("click resumeButton"));
-        Assert.Contains("time 0.5", Play.Run("click adrenaline"));
 
         Commands.Begin();
         Play.Race("playOneGap");
-        Assert.Contains("canvases: CanvasPauseButton\n", Play.Run("wait 1"));
-        Assert.Contains("time 0 volume 0\ncanvases: PauseCanvasOne\n", Play.Run("click pauseOneGap"));
-        Assert.Contains("canvases: SettingsCanvasOne\n", Play.Run("click settingsOneGap"));
-        Play.Run("click audioButtonOne");
-        Assert.Contains("canvases: PauseCanvasOne\n", Play.Run("click backOneGap"));
-        Assert.Contains("time 1 volume 0\ncanvases: CanvasPauseButton\n", Play.Run("click resumeOneGap"));
-        Assert.Contains("time 0 volume 0\ncanvases: CanvasPauseButton, PauseCanvasOne\n", Play.Run("hold Escape 1"));
-        Play.Run("click settingsOneGap", "click audioButtonOne");
-        Assert.Contains("canvases: CanvasPauseButton, PauseCanvasOne, BtnCtrlCanvasOne\n", Play.Run("click controlButtonOneGap"));
+        Play.Expect(
+            ("wait 1", "canvases: CanvasPauseButton\n"),
+            ("click pauseOneGap", "time 0 volume 0\ncanvases: PauseCanvasOne\n"),
+            ("click settingsOneGap", "canvases: SettingsCanvasOne\n"),
+            ("click audioButtonOne", "volume 0"),
+            ("click backOneGap", "canvases: PauseCanvasOne\n"),
+            ("click resumeOneGap", "time 1 volume 0\ncanvases: CanvasPauseButton\n"),
+            ("hold Escape 1", "time 0 volume 0\ncanvases: CanvasPauseButton, PauseCanvasOne\n"),
+            ("click settingsOneGap", "canvases: CanvasPauseButton, SettingsCanvasOne\n"),
+            ("click audioButtonOne", "volume 1"),
+            ("click controlButtonOneGap", "canvases: CanvasPauseButton, PauseCanvasOne, BtnCtrlCanvasOne\n"),
+            ("click resumeOneGap", "time 1 volume 1"));
         Assert.Equal("buttons", PlayerPrefs.GetString("control"));
-        Assert.Contains("time 1 volume 1", Play.Run("click resumeOneGap"));
     }
 
     [Fact]
@@ -176,15 +179,13 @@ public class GameTests
     {
         Play.Start();
         Play.Race("playOneGap");
-        Play.SteerTo(GameObject.Find("traffic1").transform.position.x);
-        Play.Until(() => EngineHost.level == "GameOver", 600);
+        Play.CrashIntoAVan();
         int points = (int)ongapmove.score, distance = (int)ongapmove.distance;
         Assert.Contains($"Points: Total points: {points}\nDistance: Distance: {distance} m\n", Play.Run("wait 1"));
         Assert.Equal(points / 20 + distance / 20, PlayerPrefs.GetInt("Bank"));
 
         Assert.StartsWith("[OneGap]", Play.Run("click retryLevel", "wait 1"));
-        Play.SteerTo(GameObject.Find("traffic1").transform.position.x);
-        Play.Until(() => EngineHost.level == "GameOver", 600);
+        Play.CrashIntoAVan();
         Assert.StartsWith("[Main]", Play.Run("click goToMainScreen"));
     }
 

@@ -30,6 +30,12 @@ static class Play
         Assert.Equal(PlayerPrefs.GetString("level"), EngineHost.level);
     }
 
+    // Each command in turn, its screen showing what is expected.
+    public static void Expect(params (string command, string screen)[] steps)
+    {
+        foreach ((string command, string screen) in steps) Assert.Contains(screen, Run(command));
+    }
+
     public static Transform Player => GameObject.Find("Player").transform;
 
     // Holds the arrow towards x until the player's car is there.
@@ -37,6 +43,13 @@ static class Play
     {
         float frames = Math.Abs(x - Player.position.x) / (garage.turnspeedCof / 30);
         Run($"hold {(x < Player.position.x ? "LeftArrow" : "RightArrow")} {Math.Round(frames)}");
+    }
+
+    // In One Gap: into the first van's lane, until the game is over.
+    public static void CrashIntoAVan()
+    {
+        SteerTo(GameObject.Find("traffic1").transform.position.x);
+        Until(() => EngineHost.level == "GameOver", 600);
     }
 
     // Plays frames until the condition holds, at most the given number.
