@@ -182,15 +182,15 @@ namespace UnityEngine
             return Math.Abs(axis(a.transform.position) - axis(b.transform.position)) * 2 < reach;
         }
 
+        // Both objects of the contact are told, each with the other as Collision2D.gameObject.
         static void Tell(BoxCollider2D a, BoxCollider2D b, string message)
         {
-            foreach (MonoBehaviour behaviour in a.gameObject.components.OfType<MonoBehaviour>().ToList())
+            foreach ((GameObject self, GameObject other) in new[] { (a.gameObject, b.gameObject), (b.gameObject, a.gameObject) })
             {
-                Send(behaviour, message, new Collision2D { gameObject = b.gameObject });
-            }
-            foreach (MonoBehaviour behaviour in b.gameObject.components.OfType<MonoBehaviour>().ToList())
-            {
-                Send(behaviour, message, new Collision2D { gameObject = a.gameObject });
+                foreach (MonoBehaviour behaviour in self.components.OfType<MonoBehaviour>().ToList())
+                {
+                    Send(behaviour, message, new Collision2D { gameObject = other });
+                }
             }
         }
 
