@@ -1,7 +1,5 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 using System;
-using UnityScript.Lang;
 using UnityEngine.UI;
 
 public class gameoverscript : MonoBehaviour{
@@ -83,7 +81,7 @@ public class gameoverscript : MonoBehaviour{
 		PlayerPrefs.SetInt("TotalScore",totalscore);
 		current = PlayerPrefs.GetInt("CurrentScore");
 		highscorecur = PlayerPrefs.GetInt("HighScore"+level);
-		dollars = UnityBuiltins.parseInt(scoregame/20 + distancegame/20);
+		dollars = scoregame/20 + distancegame/20;
 		bankamount = PlayerPrefs.GetInt("Bank");
 		PlayerPrefs.SetInt("Bank",bankamount+dollars);
 		textrand = UnityEngine.Random.Range(0,5);

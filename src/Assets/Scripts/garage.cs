@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using System;
 using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
 
 [Serializable]
 public class garageFunctions : MonoBehaviour
@@ -50,7 +49,7 @@ public class garageFunctions : MonoBehaviour
             {
                 num2 = (num2 - garage.price);
                 PlayerPrefs.SetInt("Bank", num2);
-                PlayerPrefs.SetInt(((IConvertible)(RuntimeServices.op_Addition("CarStatus", num))).ToString(), 1);
+                PlayerPrefs.SetInt("CarStatus" + num, 1);
                 checkCarStatus();
             }
         }
@@ -61,11 +60,11 @@ public class garageFunctions : MonoBehaviour
         bool flag = true;
         garage.SwitchCars();
         int num = PlayerPrefs.GetInt("thisCar");
-        if ((RuntimeServices.EqualityOperator(((int)(PlayerPrefs.GetInt(((IConvertible)(RuntimeServices.op_Addition("CarStatus", num))).ToString()))), null)))
+        if ((RuntimeServices.EqualityOperator(PlayerPrefs.GetInt("CarStatus" + num), null)))
         {
-            PlayerPrefs.SetInt(((IConvertible)(RuntimeServices.op_Addition("CarStatus", num))).ToString(), 0);
+            PlayerPrefs.SetInt("CarStatus" + num, 0);
         }
-        if ((((int)(PlayerPrefs.GetInt(((IConvertible)(RuntimeServices.op_Addition("CarStatus", num))).ToString()))) == 1))
+        if ((PlayerPrefs.GetInt("CarStatus" + num) == 1))
         {
             unlocked = true;
         }
@@ -80,7 +79,7 @@ public class garageFunctions : MonoBehaviour
         }
         else
         {
-            text.text = ((IConvertible)(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Unlock ", garage.price), " $"))).ToString();
+            text.text = "Unlock " + garage.price + " $";
         }
     }
 }

@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
-using Texture = UnityEngine.Texture;
 
 [Serializable]
 public class movescript : MonoBehaviour
@@ -155,8 +152,8 @@ public class movescript : MonoBehaviour
         score = (score + ((1 * garage.scoreCof  * Time.deltaTime * 60)));
         distance = (distance + ((0.75f * garage.speedCof  * Time.deltaTime * 60)));
         PlayerPrefs.SetInt("CurrentScore", ((int) score));
-        pointsHolder.text = ((IConvertible) (RuntimeServices.op_Addition("Points : ", UnityBuiltins.parseInt(score)))).ToString();
-        distanceHolder.text = ((IConvertible) (RuntimeServices.op_Addition(RuntimeServices.op_Addition("Distance : ", UnityBuiltins.parseInt(distance)), " m"))).ToString();
+        pointsHolder.text = "Points : " + (int) score;
+        distanceHolder.text = "Distance : " + (int) distance + " m";
     }
 
     public virtual IEnumerator OnCollisionEnter2D(Collision2D col)
@@ -209,7 +206,7 @@ public class movescript : MonoBehaviour
 
     public virtual void Main()
     {
-        turnSpeed = (0.02f * UnityBuiltins.parseFloat(garage.turnspeedCof));
+        turnSpeed = 0.02f * garage.turnspeedCof;
         statbar = (Texture2D) Resources.Load("Design/statbar", typeof (Texture2D));
         PlayerPrefs.SetInt("TotalScore", totalscore);
         PlayerPrefs.SetInt("TotalDistance", totaldistance);
