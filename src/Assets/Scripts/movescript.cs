@@ -72,40 +72,25 @@ public class movescript : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
-        float num = ((Input.acceleration.x / 20) * garage.turnspeedCof  * Time.deltaTime * 60);
-        float num2;
-        float num3;
-        float num4;
-        float num5;
-        float num6;
-        Vector3 vector;
-        float num7;
-        Vector3 vector2;
-        int num8;
-        Vector3 vector3;
-        float num9;
-        Vector3 vector4;
-        if ((globalFunctions.accString() == flag))
+        float x = ((Input.acceleration.x / 20) * garage.turnspeedCof  * Time.deltaTime * 60);
+        Vector3 angles;
+        Vector3 position;
+        if (globalFunctions.accString())
         {
-            num6 = (-Input.acceleration.x * 10);
-            vector = transform.eulerAngles;
-            float num13 = (vector.z = num6);
-            Vector3 vector8 = (transform.eulerAngles = vector);
-            transform.Translate(num, 0, 0);
-            num7 = -4.15f;
-            vector2 = transform.position;
-            float num14 = (vector2.y = num7);
-            Vector3 vector9 = (transform.position = vector2);
+            angles = transform.eulerAngles;
+            angles.z = (-Input.acceleration.x * 10);
+            transform.eulerAngles = angles;
+            transform.Translate(x, 0, 0);
+            position = transform.position;
+            position.y = -4.15f;
+            transform.position = position;
         }
-        num8 = 0;
-        vector3 = transform.eulerAngles;
-        float num15 = (vector3.z = num8);
-        Vector3 vector10 = (transform.eulerAngles = vector3);
+        angles = transform.eulerAngles;
+        angles.z = 0;
+        transform.eulerAngles = angles;
         if (Input.GetKey(KeyCode.LeftArrow))
         {
-            num2 = ((-garage.turnspeedCof / 30) * Time.deltaTime * 60);
-            transform.Translate(num2, 0, 0);
+            transform.Translate(((-garage.turnspeedCof / 30) * Time.deltaTime * 60), 0, 0);
         }
         else
         {
@@ -113,8 +98,7 @@ public class movescript : MonoBehaviour
         }
         if (Input.GetKey(KeyCode.RightArrow))
         {
-            num3 = ((garage.turnspeedCof / 30) * Time.deltaTime * 60);
-            transform.Translate(num3, 0, 0);
+            transform.Translate(((garage.turnspeedCof / 30) * Time.deltaTime * 60), 0, 0);
         }
         else
         {
@@ -126,15 +110,13 @@ public class movescript : MonoBehaviour
         }
         if ((collision == 1))
         {
-            num9 = (explosionObject.transform.position.y - 0.1f);
-            vector4 = explosionObject.transform.position;
-            float num16 = (vector4.y = num9);
-            Vector3 vector11 = (explosionObject.transform.position = vector4);
+            position = explosionObject.transform.position;
+            position.y = (explosionObject.transform.position.y - 0.1f);
+            explosionObject.transform.position = position;
         }
         if (globalFunctions.pointerLeft)
         {
-            num4 = ((-garage.turnspeedCof / 30) * Time.deltaTime * 60);
-            transform.Translate(num4, 0, 0);
+            transform.Translate(((-garage.turnspeedCof / 30) * Time.deltaTime * 60), 0, 0);
         }
         else
         {
@@ -142,8 +124,7 @@ public class movescript : MonoBehaviour
         }
         if (globalFunctions.pointerRight)
         {
-            num5 = ((garage.turnspeedCof / 30) * Time.deltaTime * 60);
-            transform.Translate(num5, 0, 0);
+            transform.Translate(((garage.turnspeedCof / 30) * Time.deltaTime * 60), 0, 0);
         }
         else
         {
@@ -160,18 +141,16 @@ public class movescript : MonoBehaviour
     {
         if (col.gameObject.tag != "LeftWall" && col.gameObject.tag != "RightWall")
         {
-            float num = gameObject.transform.position.x;
-            float num2 = gameObject.transform.position.y;
+            float x = gameObject.transform.position.x;
+            float y = gameObject.transform.position.y;
             collision = 1;
             explosionObject = new GameObject("Explosion");
-            float a = num;
-            Vector3 b = explosionObject.transform.position;
-            float num3 = (b.x = a);
-            Vector3 vector = (explosionObject.transform.position = b);
-            float a2 = num2;
-            Vector3 b2 = explosionObject.transform.position;
-            float num4 = (b2.y = a2);
-            Vector3 vector2 = (explosionObject.transform.position = b2);
+            Vector3 position = explosionObject.transform.position;
+            position.x = x;
+            explosionObject.transform.position = position;
+            position = explosionObject.transform.position;
+            position.y = y;
+            explosionObject.transform.position = position;
             explosionObject.AddComponent<SpriteRenderer>();
             explosionObject.AddComponent<Animator>();
             anim = (Animator) explosionObject.GetComponent("Animator");
