@@ -33,22 +33,21 @@ public class garageFunctions : MonoBehaviour
 
     public virtual void selectCar()
     {
-        bool flag = true;
         int num = PlayerPrefs.GetInt("thisCar");
-        string str = PlayerPrefs.GetString("level");
-        if ((unlocked == flag))
+        string level = PlayerPrefs.GetString("level");
+        if (unlocked)
         {
             PlayerPrefs.SetInt("Car", num);
             garage.SwitchCars();
-            Application.LoadLevel(str);
+            Application.LoadLevel(level);
         }
         else
         {
-            int num2 = PlayerPrefs.GetInt("Bank");
-            if ((num2 >= garage.price))
+            int bank = PlayerPrefs.GetInt("Bank");
+            if ((bank >= garage.price))
             {
-                num2 = (num2 - garage.price);
-                PlayerPrefs.SetInt("Bank", num2);
+                bank = (bank - garage.price);
+                PlayerPrefs.SetInt("Bank", bank);
                 PlayerPrefs.SetInt("CarStatus" + num, 1);
                 checkCarStatus();
             }
@@ -57,14 +56,13 @@ public class garageFunctions : MonoBehaviour
 
     public static void checkCarStatus()
     {
-        bool flag = true;
         garage.SwitchCars();
         int num = PlayerPrefs.GetInt("thisCar");
-        if ((RuntimeServices.EqualityOperator(PlayerPrefs.GetInt("CarStatus" + num), null)))
+        if (RuntimeServices.EqualityOperator(PlayerPrefs.GetInt("CarStatus" + num), null))
         {
             PlayerPrefs.SetInt("CarStatus" + num, 0);
         }
-        if ((PlayerPrefs.GetInt("CarStatus" + num) == 1))
+        if (PlayerPrefs.GetInt("CarStatus" + num) == 1)
         {
             unlocked = true;
         }
@@ -73,7 +71,7 @@ public class garageFunctions : MonoBehaviour
             unlocked = false;
         }
         Text text = GameObject.Find("ChooseText").GetComponent<Text>();
-        if ((unlocked == flag))
+        if (unlocked)
         {
             text.text = "Choose";
         }

@@ -208,14 +208,13 @@ public class globalFunctions : MonoBehaviour
 
     public virtual void controlButtonOneGap()
     {
-        bool flag = true;
         Time.timeScale = 0;
         if (accelerator == false)
         {
             accelerator = true;
             PlayerPrefs.SetString("control", "accelerator");
         }
-        if ((accelerator == flag))
+        if ((accelerator == true))
         {
             accelerator = false;
             PlayerPrefs.SetString("control", "buttons");

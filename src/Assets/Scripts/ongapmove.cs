@@ -98,7 +98,6 @@ public class ongapmove : MonoBehaviour {
 	
 	public virtual void Update () 
 	{
-		bool one =true;
         float x =  Input.acceleration.x/20 * garage.turnspeedCof * Time.deltaTime*60;
         float y =   Input.acceleration.y/10 * garage.turnspeedCof * Time.deltaTime*60  ;
         
@@ -108,7 +107,7 @@ public class ongapmove : MonoBehaviour {
 			globalFunctions.pauseGame();
 		}
 
-        if(globalFunctions.accString()== one)
+        if(globalFunctions.accString())
         {
      		transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, -Input.acceleration.x *10);
 			transform.Translate(x,0,0);
