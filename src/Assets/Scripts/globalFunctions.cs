@@ -52,8 +52,8 @@ public class globalFunctions : MonoBehaviour
         canvas.enabled = false;
         canvas1 = GameObject.Find("Canvas").GetComponent<Canvas>();
         canvas1.enabled = true;
-        int num = PlayerPrefs.GetInt("Audio");
-        if ((num == 1))
+        int audio = PlayerPrefs.GetInt("Audio");
+        if ((audio == 1))
         {
             AudioListener.volume = 1f;
         }
@@ -82,8 +82,8 @@ public class globalFunctions : MonoBehaviour
     public virtual void resumeOneGap()
     {
         Time.timeScale = 1f;
-        int num = PlayerPrefs.GetInt("Audio");
-        if ((num == 1))
+        int audio = PlayerPrefs.GetInt("Audio");
+        if ((audio == 1))
         {
             AudioListener.volume = 1f;
         }
@@ -138,25 +138,25 @@ public class globalFunctions : MonoBehaviour
 
     public virtual void leftPress()
     {
-        float num = (-garage.turnspeedCof  / 30) * Time.deltaTime * 60;
-        car.transform.Translate(num, 0, 0);
+        float move = (-garage.turnspeedCof  / 30) * Time.deltaTime * 60;
+        car.transform.Translate(move, 0, 0);
     }
 
     public virtual void rightPress()
     {
-        float num = (garage.turnspeedCof  / 30) * Time.deltaTime * 60;
-        car.transform.Translate(num, 0, 0);
+        float move = (garage.turnspeedCof  / 30) * Time.deltaTime * 60;
+        car.transform.Translate(move, 0, 0);
     }
 
     public static void controlCanvas()
     {
-        string str = PlayerPrefs.GetString("control");
+        string control = PlayerPrefs.GetString("control");
         canvas = GameObject.Find("BtnCtrlCanvas").GetComponent<Canvas>();
-        if ((str == "buttons"))
+        if ((control == "buttons"))
         {
             canvas.enabled = true;
         }
-        if ((str == "accelerator"))
+        if ((control == "accelerator"))
         {
             canvas.enabled = false;
         }
@@ -241,12 +241,12 @@ public class globalFunctions : MonoBehaviour
 
     public static bool accString()
     {
-        string str = PlayerPrefs.GetString("control");
-        if ((str == "accelerator"))
+        string control = PlayerPrefs.GetString("control");
+        if ((control == "accelerator"))
         {
             accelerator = true;
         }
-        if ((str == "buttons"))
+        if ((control == "buttons"))
         {
             accelerator = false;
         }
@@ -287,8 +287,8 @@ public class globalFunctions : MonoBehaviour
 
     public virtual void toggleAudio()
     {
-        int num = PlayerPrefs.GetInt("Audio");
-        if ((num == 0))
+        int audio = PlayerPrefs.GetInt("Audio");
+        if ((audio == 0))
         {
             PlayerPrefs.SetInt("Audio", 1);
             AudioListener.volume = 1;
