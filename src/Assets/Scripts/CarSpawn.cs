@@ -40,9 +40,8 @@ public class CarSpawn : MonoBehaviour{
 		trafic.transform.position = pos_y;
 
 		trafic.transform.localScale=new Vector3( .2f ,.2f , 0 );
-		int x = 0;
 		Vector3 pos_z = trafic.transform.eulerAngles;
-		pos_z.z = x;
+		pos_z.z = 0;
 		trafic.transform.eulerAngles = pos_z;
 
 		trafic.AddComponent<TraficExplosion>();
@@ -62,9 +61,8 @@ public class CarSpawn : MonoBehaviour{
 		pos_y_1.y = y_1;
 		trafic2.transform.position = pos_y_1;
 		trafic2.transform.localScale=new Vector3( .2f ,.2f , 0 );
-		int y_2 = 0;
 		Vector3 pos_z1 = trafic2.transform.eulerAngles;
-		pos_z1.z = y_2;
+		pos_z1.z = 0;
 		trafic2.transform.eulerAngles = pos_z1;
 		trafic2.AddComponent<TraficExplosion>();
 		trafic2.AddComponent<SpriteRenderer>();
@@ -85,9 +83,8 @@ public class CarSpawn : MonoBehaviour{
 		pos_y_2.y = y_3;
 		trafic3.transform.position = pos_y_2;
 		trafic3.transform.localScale=new Vector3( .2f ,.2f , 0 );
-		int y_4 = 0;
 		Vector3 pos_z2 = trafic3.transform.eulerAngles;
-		pos_z2.z = y_4;
+		pos_z2.z = 0;
 		trafic3.transform.eulerAngles = pos_z2;
 		trafic3.AddComponent<TraficExplosion>();
 		trafic3.AddComponent<SpriteRenderer>();
@@ -110,19 +107,16 @@ public class CarSpawn : MonoBehaviour{
 	
 	public void Update(){	
 
-		int y = 0;
 		Vector3 pos_z = trafic.transform.eulerAngles;
-		pos_z.z = y;
+		pos_z.z = 0;
 		trafic.transform.eulerAngles = pos_z;
 
-		int x = 0;
 		Vector3 pos_z1 = trafic2.transform.eulerAngles;
-		pos_z1.z = x;
+		pos_z1.z = 0;
 		trafic2.transform.eulerAngles = pos_z1;
 
-		int z = 0;
 		Vector3 pos_z2 = trafic3.transform.eulerAngles;
-		pos_z2.z = z;
+		pos_z2.z = 0;
 		trafic3.transform.eulerAngles = pos_z2;
 		distanca = movescript.distance;
 		if(accelerationCof <= 1.5){
@@ -162,44 +156,40 @@ public class CarSpawn : MonoBehaviour{
   			}
 	}
 	
-	public virtual void Spawner(GameObject y,float dist){
-		randomSpeed(dist,y);
-		randomLane(y);
+	public virtual void Spawner(GameObject car,float dist){
+		randomSpeed(dist,car);
+		randomLane(car);
 
-		int y_3 = 0;
-		Vector3 pos_z2 = y.transform.eulerAngles;
-		pos_z2.z = y_3;
-		y.transform.eulerAngles = pos_z2;
+		Vector3 pos_z2 = car.transform.eulerAngles;
+		pos_z2.z = 0;
+		car.transform.eulerAngles = pos_z2;
 		
 		Sprite[] sprites;
 		Sprite sprite;
 		sprites = new Sprite[]{ (Sprite)Resources.Load("Cars/trafficCar",typeof(Sprite)),(Sprite)Resources.Load("Cars/trafficCar2",typeof(Sprite)), (Sprite)Resources.Load("Cars/trafficCar3",typeof(Sprite)),(Sprite)Resources.Load("Cars/trafficCar4",typeof(Sprite)),(Sprite)Resources.Load("Cars/trafficSuv",typeof(Sprite)),(Sprite)Resources.Load("Cars/trafficTruck",typeof(Sprite)),(Sprite)Resources.Load("Cars/trafficVan",typeof(Sprite))};
 		sprite = sprites[UnityEngine.Random.Range(0,sprites.Length)];
-		spriteRender = (SpriteRenderer)y.GetComponent("SpriteRenderer");
+		spriteRender = (SpriteRenderer)car.GetComponent("SpriteRenderer");
 		spriteRender.sprite = sprite;
-		boundSize =(Vector2)spriteRender.sprite.bounds.size;
-		colider2d = (BoxCollider2D)y.GetComponent("BoxCollider2D");
+		boundSize = spriteRender.sprite.bounds.size;
+		colider2d = (BoxCollider2D)car.GetComponent("BoxCollider2D");
 		colider2d.size = boundSize;
 		
 	}
 	
-	public virtual void randomLane(GameObject x){
+	public virtual void randomLane(GameObject car){
 		randomindex = UnityEngine.Random.Range(0 , 3);
 		if(randomindex == 0){
-			int y = 0;
-			Vector3 pos = x.transform.position;
-			pos.x = y;
-			x.transform.position = pos;
+			Vector3 pos = car.transform.position;
+			pos.x = 0;
+			car.transform.position = pos;
 		}else if(randomindex == 1){
-			float y = .66f;
-			Vector3 pos = x.transform.position;
-			pos.x = y;
-			x.transform.position = pos;
+			Vector3 pos = car.transform.position;
+			pos.x = .66f;
+			car.transform.position = pos;
 		}else{
-			float y = -.66f;
-			Vector3 pos = x.transform.position;
-			pos.x = y;
-			x.transform.position = pos;
+			Vector3 pos = car.transform.position;
+			pos.x = -.66f;
+			car.transform.position = pos;
 		}
 	}
 	
