@@ -19,7 +19,7 @@ public class garage : MonoBehaviour{
 
 	public GameObject chooseCar;
 	[NonSerialized]public static UnityEngine.UI.Text speedTextObject;
-	[NonSerialized]public static UnityEngine.UI.Text handingTextObject;
+	[NonSerialized]public static UnityEngine.UI.Text handlingTextObject;
 	[NonSerialized]public static UnityEngine.UI.Text scoreTextObject;
 	[NonSerialized]public static Vector2 spritecorr; 
 	[NonSerialized]public static Text bankText;
@@ -65,9 +65,7 @@ public class garage : MonoBehaviour{
 	}
 	
 	public static void SwitchCars(){
-		int z = PlayerPrefs.GetInt("thisCar");
-		int dispatchVariable = z;
-		switch(dispatchVariable){
+		switch(PlayerPrefs.GetInt("thisCar")){
 		
 		case 0:
 		car_id = 1;
@@ -189,8 +187,8 @@ public class garage : MonoBehaviour{
 		scorestatf = scoreCof /10;
 		speedTextObject = GameObject.Find("SpeedText").GetComponent<Text>();
 		speedTextObject.text = "Speed : "+ speedCof*100 +" mph";
-		handingTextObject = GameObject.Find("HandlingText").GetComponent<Text>();
-		handingTextObject.text ="Handling : "+turnspeedCof +"X";
+		handlingTextObject = GameObject.Find("HandlingText").GetComponent<Text>();
+		handlingTextObject.text ="Handling : "+turnspeedCof +"X";
 		scoreTextObject = GameObject.Find("ScoreText").GetComponent<Text>();
 		scoreTextObject.text = "Score : "+scoreCof +"X";
 		bank = PlayerPrefs.GetInt("Bank");
